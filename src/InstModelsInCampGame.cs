@@ -115,7 +115,7 @@ public class InstModelsInCampGame : MonoBehaviour {
 			PlayerSpawn     = playerSpawn_Zoi;
 		} else if (((CampGameSet)GameSet.GetComponent(typeof(CampGameSet))).canLuis) {
 			PlayerObject	= playerObject_Luis;
-			PlayerSpawn     = playerSpawn_Zoi;
+			PlayerSpawn     = playerSpawn_Luis;
 		}	
 
 		// Spawned at the origin, then moved. Find looks up "Player", not the "(Clone)" root this
