@@ -328,15 +328,15 @@ public class Menu_Solo : MonoBehaviour {
 		      	}
 		      	
 		      	
-		      	// Here CampGameSet_Obj holds the object found by the Apartaments branch or, if
-		      	// that branch did not run, the inspector value.
+		      	// As in the Apartaments branch, the hero flags go to the CampGameSet copy that
+		      	// Loading_Bar keeps alive and the camp loader reads.
 		      	if(canRoof == true)
 		      	{
 		      		Instantiate(LoadBar);
 		      	LoadBarObject = GameObject.Find("Loading_Bar(Clone)");
 		      	LoadBarObject.GetComponent<Loading_Bar>().LevelTexture = LevelPicture;
 		      	LoadBarObject.GetComponent<Loading_Bar>().LevelName = "C1_P5";
-		      	Instantiate(CampGameSet_Obj);
+		      	CampGameSet_Obj = GameObject.Find("CampGameSet(Clone)");
 		      	
 		      	if(canBill == true)
 		      	{
