@@ -43,8 +43,8 @@ public class TouchMovementController : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		// Start waits two seconds before caching the controller, so Update must not reach Move
-		// before then or thisTransform is still null.
+		// Start waits two seconds before caching the controller; until then thisTransform is null
+		// and Update does not move.
 		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Loading_Bar(Clone)"));
 		this.thisTransform = (CharacterController)this.GetComponent(typeof(CharacterController));
@@ -56,7 +56,7 @@ public class TouchMovementController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (this.moveJoystick != null)
+		if (this.moveJoystick != null && this.thisTransform != null)
 		{
 			Vector3 vector;
 			// Joystick pixel offset maps x to sideways and y to forward, e.g. an inset 40 px right
