@@ -437,11 +437,10 @@ public class Menu_Buttons : MonoBehaviour
 					AdventureButton.color = colorABEnd;
 
 				
-					// The SoloGame flag is never cleared here, so SoloGame stays tappable while
-					// the quit dialog is up.
 					CanPlayCamB = false;
 					CanBattleB = false;
 					CanSurvivalB = false;
+					CanSoloGameB = false;
 					CanDostijeniaB = false;
 					CanOptionsB = false;
 					CanAdventureB = false;

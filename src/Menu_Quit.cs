@@ -75,7 +75,7 @@ public class Menu_Quit : MonoBehaviour
 	
 	/// <summary>
 	/// Undoes the full lock set by the Quit button: re-dims Quit to 0.2 and unlocks all buttons
-	/// before the dialog goes away. SoloGame was never locked, so it is not touched.
+	/// before the dialog goes away.
 	/// </summary>
 	public virtual IEnumerator CancelQuit()
 	{
@@ -89,6 +89,7 @@ public class Menu_Quit : MonoBehaviour
 		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanPlayCamB = true;
 		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanBattleB = true;
 		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanSurvivalB = true;
+		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanSoloGameB = true;
 		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanDostijeniaB = true;
 		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanOptionsB = true;
 		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanAdventureB = true;
