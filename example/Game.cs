@@ -176,6 +176,7 @@ public static class Game
 		view.AddComponent<ObliqueNear>().plane = water.transform;
 		GameObject flashlight = Make("Flashlight", root.transform);
 		Light light = flashlight.AddComponent<Light>();
+		light.intensity = 0;
 		FollowTransform follow = flashlight.AddComponent<FollowTransform>();
 		follow.targetTransform = view.transform;
 		follow.faceForward = true;
