@@ -156,6 +156,9 @@ public class Sub_Hero : MonoBehaviour
 		// Picture is set before the delay so the preview changes on the tap itself, not after the
 		// animation.
 		this.HeroPicture.texture = namePicture;
+		// Storing the label texture at once is what Update compares against, so it keeps this
+		// picture through the delay and restores it when the page reopens.
+		this.HeroChoosen.texture = ButtonTexture;
 		float a0 = 0.5f;
 		Color color;
 		Color color0;
@@ -175,9 +178,6 @@ public class Sub_Hero : MonoBehaviour
 		this.HeroChoosen.active = true;
 		this.HeroChoosen.transform.position = texPos;
 		this.HeroChoosen.transform.localScale = texScale;
-		// Storing the label texture here is what Update compares against next time to restore the
-		// matching picture.
-		this.HeroChoosen.texture = ButtonTexture;
 		// Removing the page stops Update from hiding the highlight again.
 		UnityEngine.Object.Destroy(this.gameObject);
 	}

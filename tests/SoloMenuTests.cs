@@ -85,6 +85,8 @@ public class SoloMenuTests : Play
 
 		Then("tap HeroChoosen\nwait 0.1");
 		Assert.Equal("LuisPicture", Obj("HeroPicture").guiTexture.texture.name);
+		Then("tap ZoiButton");
+		Assert.Equal("ZoiPicture", Obj("HeroPicture").guiTexture.texture.name);
 		Assert.Empty(Engine.Errors);
 	}
 
