@@ -308,7 +308,7 @@ public class Menu_Solo : MonoBehaviour {
 		      	{
 		      	    
 		        Instantiate(LoadBar);
-		        DontDestroyOnLoad(LoadBar);
+		        DontDestroyOnLoad(GameObject.Find("Loading_Bar(Clone)"));
 		        Application.LoadLevel("C1_P2");	
 		      	}
 		      	
@@ -316,14 +316,14 @@ public class Menu_Solo : MonoBehaviour {
 		      	if(canUnderground == true)
 		      	{
 		      	Instantiate(LoadBar);
-		        DontDestroyOnLoad(LoadBar);
+		        DontDestroyOnLoad(GameObject.Find("Loading_Bar(Clone)"));
 		        Application.LoadLevel("C1_P3");
 		      	}
 		      	
 		      	if(canHospital == true)
 		      	{
 		      	Instantiate(LoadBar);
-		        DontDestroyOnLoad(LoadBar);
+		        DontDestroyOnLoad(GameObject.Find("Loading_Bar(Clone)"));
 		        Application.LoadLevel("C1_P4");
 		      	}
 		      	

@@ -112,7 +112,7 @@ public class SoloMenuTests : Play
 		StartGame(part, "BillButton");
 		Assert.Equal(level, Engine.Level);
 		Assert.NotNull(Obj("Bill(Clone)"));
-		Assert.Null(Obj("Loading_Bar(Clone)"));
+		Assert.NotNull(Obj("Loading_Bar(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
