@@ -277,10 +277,11 @@ public class Menu_Buttons : MonoBehaviour
 				if(CanSoloGameB == true && SoloGameButton.HitTest(touchs.position))
 				{
 				  // Solo game leaves the menu entirely. CampGameSet_Obj is created right away, and
-				  // touchButton2 then destroys this menu object after its delay. No flags change,
-				  // so a second tap inside the 0.1 s delay starts another coroutine.
+				  // touchButton2 then destroys this menu object after its delay. Its flag is
+				  // cleared, so a second tap inside the 0.1 s delay makes no second copy.
 				  Destroy(MenuSegment);
 				  	Instantiate(CampGameSet_Obj);				  
+					CanSoloGameB = false;
 					StartCoroutine(touchButton2(SoloGameButton, SoloGamePrefab));	
 				}
 
