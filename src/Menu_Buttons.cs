@@ -288,8 +288,9 @@ public class Menu_Buttons : MonoBehaviour
 	        	//Dostijenia
 				if(CanDostijeniaB == true && DostijeniaButton.HitTest(touchs.position))
 				{
-			  		// The old segment is not destroyed and no flags change. touchButton2 removes
-			  		// this whole menu object after 0.1 s.
+			  		// As with SoloGame, the old segment goes first. touchButton2 removes this whole
+			  		// menu object after 0.1 s.
+			  		Destroy(MenuSegment);
 			  		StartCoroutine(touchButton2(DostijeniaButton, DostijeniaPrefab));	
 				}
 	

@@ -31,8 +31,9 @@ public class MenuTests : Play
 		Assert.NotNull(Obj("Menu_Solo(Clone)"));
 		Assert.Null(Obj("Menu_Buttons(Clone)"));
 
-		Start("tap DostijeniaButton\nwait 0.2");
+		Start("tap PlayCampButton\nwait 0.1\ntap DostijeniaButton\nwait 0.2");
 		Assert.NotNull(Obj("DostijeniaPage(Clone)"));
+		Assert.Null(Obj("PlayCampPage(Clone)"));
 		Assert.Null(Obj("Menu_Buttons(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
