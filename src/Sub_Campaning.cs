@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -62,10 +61,9 @@ public class Sub_Campaning : MonoBehaviour
 		this.MenuSoloSkript = (Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo));
 		if (UnityEngine.Input.touchCount > 0)
 		{
-			UnityEngine.Touch touch;
 			// Only the first touch and only its Began phase counts, so holding or dragging does
 			// not re-trigger a choice.
-			touch = UnityEngine.Input.touches[0];
+			UnityEngine.Touch touch = UnityEngine.Input.touches[0];
 			if (touch.phase == UnityEngine.TouchPhase.Began)
 			{
 				if (this.NoMercyButton.HitTest(touch.position))
@@ -159,21 +157,13 @@ public class Sub_Campaning : MonoBehaviour
 	{
 		this.audio.clip = this.AceptSound;
 		this.audio.Play();
-		float a0 = 0.5f;
-		Color color;
-		Color color0;
-		color = thisGUI.color;
-		color.a = a0;
-		color0 = color;
-		thisGUI.color = color0;
+		Color halfColor = thisGUI.color;
+		halfColor.a = 0.5f;
+		thisGUI.color = halfColor;
 		yield return new UnityEngine.WaitForSeconds(0.025f);
-		float a1 = 0.25f;
-		Color color1;
-		Color color2;
-		color1 = thisGUI.color;
-		color1.a = a1;
-		color2 = color1;
-		thisGUI.color = color2;
+		Color quarterColor = thisGUI.color;
+		quarterColor.a = 0.25f;
+		thisGUI.color = quarterColor;
 		yield return new UnityEngine.WaitForSeconds(0.025f);
 		// The highlight is reused as the display of the chosen campaign, so its texture is swapped
 		// to the chosen label.

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -44,9 +43,8 @@ public class Sub_Difficult : MonoBehaviour
 		this.DifficultChoosen.active = false;
 		if (UnityEngine.Input.touchCount > 0)
 		{
-			UnityEngine.Touch touch;
 			// First touch only, on its Began phase, so one tap gives one selection.
-			touch = UnityEngine.Input.touches[0];
+			UnityEngine.Touch touch = UnityEngine.Input.touches[0];
 			if (touch.phase == UnityEngine.TouchPhase.Began)
 			{
 				// Each branch sets its own flag and clears the other three so only one difficulty
@@ -97,21 +95,13 @@ public class Sub_Difficult : MonoBehaviour
 	{
 		this.audio.clip = this.AceptSound;
 		this.audio.Play();
-		float a0 = 0.5f;
-		Color color;
-		Color color0;
-		color = thisGUI.color;
-		color.a = a0;
-		color0 = color;
-		thisGUI.color = color0;
+		Color halfColor = thisGUI.color;
+		halfColor.a = 0.5f;
+		thisGUI.color = halfColor;
 		yield return new UnityEngine.WaitForSeconds(0.025f);
-		float a1 = 0.25f;
-		Color color1;
-		Color color2;
-		color1 = thisGUI.color;
-		color1.a = a1;
-		color2 = color1;
-		thisGUI.color = color2;
+		Color quarterColor = thisGUI.color;
+		quarterColor.a = 0.25f;
+		thisGUI.color = quarterColor;
 		yield return new UnityEngine.WaitForSeconds(0.025f);
 		// The highlight must be re-enabled here because Update hides it every frame while this
 		// page exists.

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -84,10 +83,9 @@ public class Sub_Hero : MonoBehaviour
 		this.HeroChoosen.active = false;
 		if (UnityEngine.Input.touchCount > 0)
 		{
-			UnityEngine.Touch touch;
 			// Only the first touch's Began phase counts, so a held finger does not repeat the
 			// sound.
-			touch = UnityEngine.Input.touches[0];
+			UnityEngine.Touch touch = UnityEngine.Input.touches[0];
 			if (touch.phase == UnityEngine.TouchPhase.Began)
 			{
 				// Each branch sets its own flag and clears the other four, keeping exactly one
@@ -159,21 +157,13 @@ public class Sub_Hero : MonoBehaviour
 		// Storing the label texture at once is what Update compares against, so it keeps this
 		// picture through the delay and restores it when the page reopens.
 		this.HeroChoosen.texture = ButtonTexture;
-		float a0 = 0.5f;
-		Color color;
-		Color color0;
-		color = thisGUI.color;
-		color.a = a0;
-		color0 = color;
-		thisGUI.color = color0;
+		Color halfColor = thisGUI.color;
+		halfColor.a = 0.5f;
+		thisGUI.color = halfColor;
 		yield return new UnityEngine.WaitForSeconds(0.05f);
-		float a1 = 0.25f;
-		Color color1;
-		Color color2;
-		color1 = thisGUI.color;
-		color1.a = a1;
-		color2 = color1;
-		thisGUI.color = color2;
+		Color quarterColor = thisGUI.color;
+		quarterColor.a = 0.25f;
+		thisGUI.color = quarterColor;
 		yield return new UnityEngine.WaitForSeconds(0.05f);
 		this.HeroChoosen.active = true;
 		this.HeroChoosen.transform.position = texPos;
