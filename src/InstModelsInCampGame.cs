@@ -39,7 +39,7 @@ public class InstModelsInCampGame : MonoBehaviour {
 
 		SceneStartCam 	= GameObject.Find("startCamera");
 		LoadBar			= GameObject.Find("Loading_Bar(Clone)");
-		LoadStatTetx 	= (GUITexture)GameObject.Find("LoadingStat2").GetComponent(typeof(GUITexture));
+		LoadStatTetx 	= GameObject.Find("LoadingStat2").GetComponent<GUITexture>();
 
 		// Bar width rises in pixels from 0 to 142 across the ten prefabs. Rect is a struct, so it
 		// is copied, changed and assigned back.
@@ -104,16 +104,16 @@ public class InstModelsInCampGame : MonoBehaviour {
 		// across the load.
 		GameSet = GameObject.Find("CampGameSet(Clone)");
 
-		if (((CampGameSet)GameSet.GetComponent(typeof(CampGameSet))).canBill){
+		if (GameSet.GetComponent<CampGameSet>().canBill){
 			PlayerObject 	= playerObject_Bill;
 			PlayerSpawn     = playerSpawn_Bill;
-		} else if (((CampGameSet)GameSet.GetComponent(typeof(CampGameSet))).canFrensis) {
+		} else if (GameSet.GetComponent<CampGameSet>().canFrensis) {
 			PlayerObject 	= playerObject_Frensis;
 			PlayerSpawn     = playerSpawn_Frensis;
-		} else if (((CampGameSet)GameSet.GetComponent(typeof(CampGameSet))).canZoi) {
+		} else if (GameSet.GetComponent<CampGameSet>().canZoi) {
 			PlayerObject 	= playerObject_Zoi;
 			PlayerSpawn     = playerSpawn_Zoi;
-		} else if (((CampGameSet)GameSet.GetComponent(typeof(CampGameSet))).canLuis) {
+		} else if (GameSet.GetComponent<CampGameSet>().canLuis) {
 			PlayerObject	= playerObject_Luis;
 			PlayerSpawn     = playerSpawn_Luis;
 		}	

@@ -79,20 +79,20 @@ public class Menu_Quit : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator CancelQuit()
 	{
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanQuitB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanQuitB = true;
 		
 		float QuitBEnd=0.2f;
-		Color colorQBEnd = (Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).QuitButton.color;
+		Color colorQBEnd = Menu_Buttons_Object.GetComponent<Menu_Buttons>().QuitButton.color;
 		colorQBEnd.a = QuitBEnd;
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).QuitButton.color= colorQBEnd;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().QuitButton.color= colorQBEnd;
 		
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanPlayCamB = true;
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanBattleB = true;
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanSurvivalB = true;
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanSoloGameB = true;
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanDostijeniaB = true;
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanOptionsB = true;
-		(Menu_Buttons_Object.GetComponent(typeof(Menu_Buttons)) as Menu_Buttons).CanAdventureB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanPlayCamB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanBattleB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanSurvivalB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanSoloGameB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanDostijeniaB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanOptionsB = true;
+		Menu_Buttons_Object.GetComponent<Menu_Buttons>().CanAdventureB = true;
 		
 		this.audio.clip = DiscardSound;
 		this.audio.Play();

@@ -54,11 +54,11 @@ public class Sub_Campaning : MonoBehaviour
 		// Menu_Solo is looked up by its clone name every frame; the page requires that object to
 		// exist while it is open, or GetComponent fails.
 		this.Menu_SoloObject = UnityEngine.GameObject.Find("Menu_Solo(Clone)");
-		this.CampaningChoosen = ((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).CampaningChoosen;
+		this.CampaningChoosen = this.Menu_SoloObject.GetComponent<Menu_Solo>().CampaningChoosen;
 		// The shared highlight is hidden while this page is open and shown again only when a
 		// choice finishes animating.
 		this.CampaningChoosen.active = false;
-		this.MenuSoloSkript = (Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo));
+		this.MenuSoloSkript = this.Menu_SoloObject.GetComponent<Menu_Solo>();
 		if (UnityEngine.Input.touchCount > 0)
 		{
 			// Only the first touch and only its Began phase counts, so holding or dragging does

@@ -38,7 +38,7 @@ public class Sub_Difficult : MonoBehaviour
 	public virtual void Update()
 	{
 		this.Menu_SoloObject = UnityEngine.GameObject.Find("Menu_Solo(Clone)");
-		this.DifficultChoosen = ((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).DifficultChoosen;
+		this.DifficultChoosen = this.Menu_SoloObject.GetComponent<Menu_Solo>().DifficultChoosen;
 		// Hidden while the page is open; touchButton shows it again at the chosen label's spot.
 		this.DifficultChoosen.active = false;
 		if (UnityEngine.Input.touchCount > 0)
@@ -51,36 +51,36 @@ public class Sub_Difficult : MonoBehaviour
 				// stays set.
 				if (this.EasyButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canEasy = true;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canNormal = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canMaster = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canExpert = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canEasy = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canNormal = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canMaster = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canExpert = false;
 					// Highlight coordinates share height 0.603 so all difficulty labels line up on
 					// one row; only x and width differ.
 					this.StartCoroutine(this.touchButton(this.EasyButton, this.EasyTexture, new UnityEngine.Vector3(0.61f, 0.603f, 0.03f), new Vector2(0.06f, 0.027f)));
 				}
 				if (this.NormalButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canEasy = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canNormal = true;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canMaster = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canExpert = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canEasy = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canNormal = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canMaster = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canExpert = false;
 					this.StartCoroutine(this.touchButton(this.NormalButton, this.NormalTexture, new UnityEngine.Vector3(0.587f, 0.603f, 0.03f), new Vector2(0.11f, 0.03f)));
 				}
 				if (this.MasterButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canEasy = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canNormal = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canMaster = true;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canExpert = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canEasy = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canNormal = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canMaster = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canExpert = false;
 					this.StartCoroutine(this.touchButton(this.MasterButton, this.MasterTexture, new UnityEngine.Vector3(0.606f, 0.603f, 0.03f), new Vector2(0.065f, 0.029f)));
 				}
 				if (this.ExpertButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canEasy = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canNormal = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canMaster = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canExpert = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canEasy = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canNormal = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canMaster = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canExpert = true;
 					this.StartCoroutine(this.touchButton(this.ExpertButton, this.ExpertTexture, new UnityEngine.Vector3(0.605f, 0.603f, 0.03f), new Vector2(0.07f, 0.03f)));
 				}
 			}

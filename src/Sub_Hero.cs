@@ -56,7 +56,7 @@ public class Sub_Hero : MonoBehaviour
 		this.Menu_SoloObject = UnityEngine.GameObject.Find("Menu_Solo(Clone)");
 		// The highlight's current texture tells which hero was chosen before, so the large picture
 		// matches it when the page reopens.
-		this.HeroChoosen = ((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).HeroChoosen;
+		this.HeroChoosen = this.Menu_SoloObject.GetComponent<Menu_Solo>().HeroChoosen;
 		// Texture matching is by reference; a highlight carrying any other texture leaves the
 		// picture unchanged.
 		if (this.HeroChoosen.texture == this.BillTexture)
@@ -92,51 +92,51 @@ public class Sub_Hero : MonoBehaviour
 				// hero selected per tap.
 				if (this.BillButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canBill = true;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canZoi = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canFrensis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canLuis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canRandom = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canBill = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canZoi = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canFrensis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canLuis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canRandom = false;
 					// Every hero call passes the label texture for the highlight and a separate
 					// picture for the large preview.
 					this.StartCoroutine(this.touchButton(this.BillButton, this.BillTexture, this.BillPicture, new UnityEngine.Vector3(0.617f, 0.456f, 0.03f), new Vector2(0.045f, 0.026f)));
 				}
 				if (this.ZoiButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canBill = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canZoi = true;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canFrensis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canLuis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canRandom = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canBill = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canZoi = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canFrensis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canLuis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canRandom = false;
 					this.StartCoroutine(this.touchButton(this.ZoiButton, this.ZoiTexture, this.ZoiPicture, new UnityEngine.Vector3(0.62f, 0.456f, 0.03f), new Vector2(0.04f, 0.026f)));
 				}
 				if (this.FrensisButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canBill = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canZoi = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canFrensis = true;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canLuis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canRandom = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canBill = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canZoi = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canFrensis = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canLuis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canRandom = false;
 					// Labels sit on row 0.456; x and width follow each name's length, e.g. 0.045
 					// wide at x 0.617.
 					this.StartCoroutine(this.touchButton(this.FrensisButton, this.FrensisTexture, this.FrensisPicture, new Vector3(0.61f, 0.456f, 0.03f), new Vector2(0.068f, 0.031f)));
 				}
 				if (this.LuisButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canBill = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canZoi = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canFrensis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canLuis = true;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canRandom = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canBill = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canZoi = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canFrensis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canLuis = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canRandom = false;
 					this.StartCoroutine(this.touchButton(this.LuisButton, this.LuisTexture, this.LuisPicture, new UnityEngine.Vector3(0.61f, 0.456f, 0.03f), new Vector2(0.05f, 0.031f)));
 				}
 				if (this.RandomButton.HitTest(touch.position))
 				{
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canBill = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canZoi = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canFrensis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canLuis = false;
-					((Menu_Solo)this.Menu_SoloObject.GetComponent(typeof(Menu_Solo))).canRandom = true;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canBill = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canZoi = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canFrensis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canLuis = false;
+					this.Menu_SoloObject.GetComponent<Menu_Solo>().canRandom = true;
 					this.StartCoroutine(this.touchButton(this.RandomButton, this.RandomTexture, this.RandomPicture, new UnityEngine.Vector3(0.597f, 0.456f, 0.03f), new Vector2(0.09f, 0.03f)));
 				}
 			}

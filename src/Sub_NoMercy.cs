@@ -60,9 +60,9 @@ public class Sub_NoMercy : MonoBehaviour
 		// Both objects are looked up again every frame, so this throws if "Menu_Solo(Clone)" or
 		// "LevelPicture" is absent. The highlight is hidden every frame while this object lives.
 		// It stays visible only after touchButton destroys this object and Update stops running.
-		PartChoosen = ((Menu_Solo)Menu_SoloObject.GetComponent(typeof(Menu_Solo))).PartChoosen;
+		PartChoosen = Menu_SoloObject.GetComponent<Menu_Solo>().PartChoosen;
 		PartChoosen.active = false;
-		MenuSoloSkript = (Menu_Solo)Menu_SoloObject.GetComponent(typeof(Menu_Solo));
+		MenuSoloSkript = Menu_SoloObject.GetComponent<Menu_Solo>();
 		LevelPicture = GameObject.Find("LevelPicture").guiTexture;
 		// Only the first touch counts, and only on the frame it begins.
 		if (Input.touchCount > 0)

@@ -47,7 +47,7 @@ public class TouchMovementController : MonoBehaviour
 		// and Update does not move.
 		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Loading_Bar(Clone)"));
-		this.thisTransform = (CharacterController)this.GetComponent(typeof(CharacterController));
+		this.thisTransform = this.GetComponent<CharacterController>();
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		// The joystick's resting inset is captured once; movement is its current inset minus this
 		// rest point, so a joystick already pushed at capture time shifts the zero.

@@ -122,8 +122,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 	}
 
