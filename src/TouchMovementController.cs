@@ -22,7 +22,7 @@ public class TouchMovementController : MonoBehaviour
 
 	public float moveSpeed;
 
-	private CharacterController thisTransform;
+	private CharacterController controller;
 
 	public Vector2 pixInsText;
 
@@ -43,11 +43,11 @@ public class TouchMovementController : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		// Start waits two seconds before caching the controller; until then thisTransform is null
+		// Start waits two seconds before caching the controller; until then it is null
 		// and Update does not move.
 		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Loading_Bar(Clone)"));
-		this.thisTransform = this.GetComponent<CharacterController>();
+		this.controller = this.GetComponent<CharacterController>();
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		// The joystick's resting inset is captured once; movement is its current inset minus this
 		// rest point, so a joystick already pushed at capture time shifts the zero.
@@ -56,38 +56,32 @@ public class TouchMovementController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (this.moveJoystick != null && this.thisTransform != null)
+		if (this.moveJoystick != null && this.controller != null)
 		{
-			Vector3 vector;
 			// Joystick pixel offset maps x to sideways and y to forward, e.g. an inset 40 px right
 			// of rest gives local x 40, times moveSpeed 0.01 is 0.4 before gravity.
-			vector = new Vector3(this.MJObject.guiTexture.pixelInset.x - this.pixInsText.x, (float)0, this.MJObject.guiTexture.pixelInset.y - this.pixInsText.y);
+			Vector3 vector = new Vector3(this.MJObject.guiTexture.pixelInset.x - this.pixInsText.x, 0, this.MJObject.guiTexture.pixelInset.y - this.pixInsText.y);
 			vector = this.transform.TransformDirection(vector);
 			vector *= this.moveSpeed;
 			// Gravity is added after scaling so it is not reduced by moveSpeed, keeping the
 			// controller pressed to the ground.
 			vector += UnityEngine.Physics.gravity;
 			vector *= UnityEngine.Time.deltaTime;
-			this.thisTransform.Move(vector);
+			this.controller.Move(vector);
 			if (UnityEngine.Input.touchCount > 0)
 			{
-				int num;
-				num = UnityEngine.Input.touchCount;
+				int count = UnityEngine.Input.touchCount;
+				for (int i = 0; i < count; i++)
 				{
-					int num1;
-					for (num1 = 0; (num1 < num); num1++)
+					UnityEngine.Touch touch = UnityEngine.Input.GetTouch(i);
+					// Only the first or second active touch inside the rotate zone turns the
+					// view; the first must be moving, the second turns in any phase.
+					if ((touch.phase == UnityEngine.TouchPhase.Moved && this.rotateZone.HitTest(touch.position) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(touch, UnityEngine.Input.touches[0])) || (count > 1 && this.rotateZone.HitTest(touch.position) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(touch, UnityEngine.Input.touches[1])))
 					{
-						UnityEngine.Touch touch;
-						touch = UnityEngine.Input.GetTouch(num1);
-						// Only the first or second active touch inside the rotate zone turns the
-						// view; the first must be moving, the second turns in any phase.
-						if ((touch.phase == UnityEngine.TouchPhase.Moved && this.rotateZone.HitTest(touch.position) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(touch, UnityEngine.Input.touches[0])) || (num > 1 && this.rotateZone.HitTest(touch.position) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(touch, UnityEngine.Input.touches[1])))
-						{
-							// Horizontal swipe yaws the body in world space while vertical swipe
-							// pitches only the camera, so the body never tilts.
-							this.transform.Rotate((float)0, touch.deltaPosition.x * this.rotationSpeed, (float)0, UnityEngine.Space.World);
-							this.cameraRotate.transform.Rotate((-touch.deltaPosition.y) * this.rotationSpeed, (float)0, (float)0);
-						}
+						// Horizontal swipe yaws the body in world space while vertical swipe
+						// pitches only the camera, so the body never tilts.
+						this.transform.Rotate(0, touch.deltaPosition.x * this.rotationSpeed, 0, UnityEngine.Space.World);
+						this.cameraRotate.transform.Rotate(-touch.deltaPosition.y * this.rotationSpeed, 0, 0);
 					}
 				}
 			}
