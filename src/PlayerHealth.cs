@@ -32,7 +32,6 @@ public class PlayerHealth : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num;
 		// Negative values are clamped to zero each frame before any display is built from them.
 		if (!(this.maxPlayerHealth >= 0))
 		{
@@ -46,15 +45,9 @@ public class PlayerHealth : MonoBehaviour
 		this.HealthText.text = RuntimeServices.op_Addition("+", this.curPlayerHealth);
 		// The bar width scales with health over a fixed 100, not maxPlayerHealth; 50 health gives
 		// 47 pixels of a 94-pixel bar.
-		num = ((this.curPlayerHealth / 100) * 94);
-		Rect pixelInset;
-		Rect rect;
-		float width;
-		pixelInset = this.HealthLine.pixelInset;
-		width = num;		
-		pixelInset.width = width;		
-		rect = pixelInset;
-		this.HealthLine.pixelInset = rect;
+		Rect pixelInset = this.HealthLine.pixelInset;
+		pixelInset.width = this.curPlayerHealth / 100 * 94;
+		this.HealthLine.pixelInset = pixelInset;
 		// Health from 10 to 35 inclusive shows yellow, below 10 red, everything else green.
 		if (!(10 > this.curPlayerHealth) && !(this.curPlayerHealth > 35))
 		{
