@@ -277,21 +277,21 @@ public class Menu_Buttons : MonoBehaviour
 				if(CanSoloGameB == true && SoloGameButton.HitTest(touchs.position))
 				{
 				  // Solo game leaves the menu entirely. CampGameSet_Obj is created right away, and
-				  // touchButton2 then destroys this menu object after its delay. Its flag is
-				  // cleared, so a second tap inside the 0.1 s delay makes no second copy.
+				  // touchButtonAndHandOver then destroys this menu object after its delay. Its flag
+				  // is cleared, so a second tap inside the 0.1 s delay makes no second copy.
 				  Destroy(MenuSegment);
 				  	Instantiate(CampGameSet_Obj);				  
 					CanSoloGameB = false;
-					StartCoroutine(touchButton2(SoloGameButton, SoloGamePrefab));	
+					StartCoroutine(touchButtonAndHandOver(SoloGameButton, SoloGamePrefab));	
 				}
 
 	        	//Dostijenia
 				if(CanDostijeniaB == true && DostijeniaButton.HitTest(touchs.position))
 				{
-			  		// As with SoloGame, the old segment goes first. touchButton2 removes this whole
-			  		// menu object after 0.1 s.
+			  		// As with SoloGame, the old segment goes first. touchButtonAndHandOver removes
+			  		// this whole menu object after 0.1 s.
 			  		Destroy(MenuSegment);
-			  		StartCoroutine(touchButton2(DostijeniaButton, DostijeniaPrefab));	
+			  		StartCoroutine(touchButtonAndHandOver(DostijeniaButton, DostijeniaPrefab));	
 				}
 	
 	        	//Options
@@ -470,7 +470,7 @@ public class Menu_Buttons : MonoBehaviour
 	/// Like touchButton, but waits 0.1 s so the highlight and click are seen, then hands over to
 	/// MenuPrefab and destroys the whole main menu object.
 	/// </summary>
-	public virtual IEnumerator touchButton2( GUITexture ButtonTexture, GameObject MenuPrefab  )
+	public virtual IEnumerator touchButtonAndHandOver( GUITexture ButtonTexture, GameObject MenuPrefab  )
 	{
 		this.audio.clip = ButtonSound;
 		this.audio.Play();		

@@ -73,35 +73,35 @@ public class Menu_Pause : MonoBehaviour
 					// Started by name so it can be stopped by name. Buttons are checked
 					// separately, so overlapping hit areas could start more than one action on a
 					// single tap.
-					StartCoroutine("touchButton1", BackToGame);	
+					StartCoroutine("touchBackToGame", BackToGame);	
 				}
 
 	        	//Dostijenia
 				if(Dostijenia.HitTest(touchs.position))
 				{
 				
-					StartCoroutine(touchButton2(DostijeniaPref, Dostijenia));	
+					StartCoroutine(touchOpenPrefab(DostijeniaPref, Dostijenia));	
 				}
 
 	        	//Options
 				if(Options.HitTest(touchs.position))
 				{
 	 				
-							StartCoroutine(touchButton2(OptionsPref, Options));	
+							StartCoroutine(touchOpenPrefab(OptionsPref, Options));	
 
 				}	
 
 	        	//QuitToMainMenu
 				if(QuitToMainMenu.HitTest(touchs.position))
 				{
-					StartCoroutine("touchButton3", QuitToMainMenu);	
+					StartCoroutine("touchQuitToMainMenu", QuitToMainMenu);	
 				}
 			}
 		}
 	}
 
 	//Funkcja od funkcji wyklianych 
-	public virtual IEnumerator touchButton1(GUITexture ButtonTexture)
+	public virtual IEnumerator touchBackToGame(GUITexture ButtonTexture)
 	{
 		this.audio.clip = ButtonSound;
 		this.audio.Play();
@@ -118,7 +118,7 @@ public class Menu_Pause : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	public virtual IEnumerator touchButton2(GameObject thatPref, GUITexture ButtonTexture)
+	public virtual IEnumerator touchOpenPrefab(GameObject thatPref, GUITexture ButtonTexture)
 	{
 		this.audio.clip = ButtonSound;
 		this.audio.Play();
@@ -135,7 +135,7 @@ public class Menu_Pause : MonoBehaviour
 		Destroy(gameObject);
 	}	
 
-	public virtual IEnumerator touchButton3(GUITexture ButtonTexture)
+	public virtual IEnumerator touchQuitToMainMenu(GUITexture ButtonTexture)
 	{
 		this.audio.clip = ButtonSound;
 		this.audio.Play();
