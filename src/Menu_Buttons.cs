@@ -93,7 +93,7 @@ public class Menu_Buttons : MonoBehaviour
 		QuitButton.color = colorHEnd;
 	}
 
-	//Funkcja od warunk闚 akcji
+	//Funkcja od warunków akcji
 	public virtual void Update ()
 	{
 		// Looked up every frame because each opened section replaces the tagged segment. When none
@@ -101,7 +101,7 @@ public class Menu_Buttons : MonoBehaviour
 		MenuSegment = GameObject.FindGameObjectWithTag("MenuSegment");
 
 		//iPhone
-		// ** Touche po j瞛yku INPUT ** //
+		// ** Touche po języku INPUT ** //
 
 		// ** S比 one po haszu Touch ** //
 		if(Input.touchCount > 0)

@@ -18,7 +18,7 @@ public class Menu_Pause : MonoBehaviour
 	public GameObject OptionsPref;	
 
 	
-	//Funkcja odwo쓰niowa
+	//Funkcja odwołaniowa
 	public virtual void Start()
 	{
 	// Needs an object named "GUI" in the scene, or the next line throws. Its children are
@@ -51,12 +51,12 @@ public class Menu_Pause : MonoBehaviour
 
 	}
 	
-	//Funkcja od warunk闚 akcji
+	//Funkcja od warunków akcji
 	public virtual void Update ()
 	{
 
 		//iPhone
-		// ** Touche po j瞛yku INPUT ** //
+		// ** Touche po języku INPUT ** //
 
 		// ** S比 one po haszu Touch ** //
 		if(Input.touchCount > 0)

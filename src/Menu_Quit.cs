@@ -33,7 +33,7 @@ public class Menu_Quit : MonoBehaviour
 	{
 
 		//iPhone
-		// ** Touche po j瞛yku INPUT ** //
+		// ** Touche po języku INPUT ** //
 
 		// ** S比 one po haszu Touch ** //
 		if(Input.touchCount > 0)
