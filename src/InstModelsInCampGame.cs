@@ -46,52 +46,52 @@ public class InstModelsInCampGame : MonoBehaviour {
 		Rect inset = LoadStatTetx.pixelInset;
 		inset.width = 0;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_1);
+		yield return Instantiate(pref_1);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 8;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_2);
+		yield return Instantiate(pref_2);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 20;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_3);
+		yield return Instantiate(pref_3);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 48;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_4);
+		yield return Instantiate(pref_4);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 54;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_5);
+		yield return Instantiate(pref_5);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 83;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_6);
+		yield return Instantiate(pref_6);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 105;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_7);		
+		yield return Instantiate(pref_7);		
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 115;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_8);
+		yield return Instantiate(pref_8);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 127;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_9);
+		yield return Instantiate(pref_9);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 139;
 		LoadStatTetx.pixelInset = inset;
-		yield return (GameObject)Instantiate(pref_10);
+		yield return Instantiate(pref_10);
 
 		inset = LoadStatTetx.pixelInset;
 		inset.width = 142;
