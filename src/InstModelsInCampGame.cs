@@ -29,7 +29,7 @@ public class InstModelsInCampGame : MonoBehaviour {
 	GameObject PlayerObject;
 	Transform PlayerSpawn;
 	GameObject SceneStartCam;
-	GUITexture LoadStatTetx;
+	GUITexture LoadStatTexture;
 
 	/// <summary>
 	/// Runs as a coroutine, so each yield lets a frame pass between prefab creations and the
@@ -39,63 +39,63 @@ public class InstModelsInCampGame : MonoBehaviour {
 
 		SceneStartCam 	= GameObject.Find("startCamera");
 		LoadBar			= GameObject.Find("Loading_Bar(Clone)");
-		LoadStatTetx 	= GameObject.Find("LoadingStat2").GetComponent<GUITexture>();
+		LoadStatTexture 	= GameObject.Find("LoadingStat2").GetComponent<GUITexture>();
 
 		// Bar width rises in pixels from 0 to 142 across the ten prefabs. Rect is a struct, so it
 		// is copied, changed and assigned back.
-		Rect inset = LoadStatTetx.pixelInset;
+		Rect inset = LoadStatTexture.pixelInset;
 		inset.width = 0;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_1);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 8;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_2);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 20;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_3);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 48;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_4);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 54;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_5);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 83;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_6);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 105;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_7);		
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 115;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_8);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 127;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_9);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 139;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 		yield return Instantiate(pref_10);
 
-		inset = LoadStatTetx.pixelInset;
+		inset = LoadStatTexture.pixelInset;
 		inset.width = 142;
-		LoadStatTetx.pixelInset = inset;
+		LoadStatTexture.pixelInset = inset;
 
 		// Holds the full bar for one second before the player is placed.
 		yield return new WaitForSeconds(1);
